@@ -1,0 +1,9 @@
+using System.Windows;
+
+namespace new10LevelCustomFan
+{
+    public partial class App : Application
+    {
+
+    }
+}

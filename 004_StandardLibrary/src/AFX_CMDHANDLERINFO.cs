@@ -1,0 +1,15 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+/// <summary>
+/// MFC command handler info, 16 bytes; the size must match the native layout.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+[MiscellaneousBits(65)]
+[NativeCppClass]
+[DebugInfoInPDB]
+internal struct AFX_CMDHANDLERINFO
+{
+	private long storage;
+}

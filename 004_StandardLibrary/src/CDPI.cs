@@ -1,0 +1,15 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+/// <summary>
+/// CDPI object of 1304 bytes; the size must match native code.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 1304)]
+[MiscellaneousBits(64)]
+[NativeCppClass]
+[DebugInfoInPDB]
+internal struct CDPI
+{
+	private long storage;
+}

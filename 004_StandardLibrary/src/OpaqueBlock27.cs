@@ -1,0 +1,16 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+/// <summary>
+/// Opaque 27-byte native layout; only the declared size matters to managed code.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 27)]
+[MiscellaneousBits(65)]
+[NativeCppClass]
+[DebugInfoInPDB]
+[UnsafeValueType]
+internal struct OpaqueBlock27
+{
+	private long storage;
+}

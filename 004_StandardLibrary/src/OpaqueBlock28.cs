@@ -1,0 +1,16 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+/// <summary>
+/// Opaque 28-byte native layout; only the declared size matters to managed code.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 28)]
+[MiscellaneousBits(65)]
+[NativeCppClass]
+[DebugInfoInPDB]
+[UnsafeValueType]
+internal struct OpaqueBlock28
+{
+	private long storage;
+}

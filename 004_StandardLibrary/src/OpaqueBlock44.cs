@@ -1,0 +1,16 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+/// <summary>
+/// Opaque 44-byte native layout; only the declared size matters to managed code.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 44)]
+[MiscellaneousBits(65)]
+[NativeCppClass]
+[DebugInfoInPDB]
+[UnsafeValueType]
+internal struct OpaqueBlock44
+{
+	private long storage;
+}

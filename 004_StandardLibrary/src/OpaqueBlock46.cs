@@ -1,0 +1,16 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+/// <summary>
+/// Opaque 46-byte native layout; only the declared size matters to managed code.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 46)]
+[MiscellaneousBits(65)]
+[NativeCppClass]
+[DebugInfoInPDB]
+[UnsafeValueType]
+internal struct OpaqueBlock46
+{
+	private long storage;
+}

@@ -1,0 +1,15 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+/// <summary>
+/// Opaque 12-byte block with 4-byte alignment; the size must match native code.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 12)]
+[MiscellaneousBits(65)]
+[NativeCppClass]
+[DebugInfoInPDB]
+internal struct OpaqueIntBlock12
+{
+	private int storage;
+}
