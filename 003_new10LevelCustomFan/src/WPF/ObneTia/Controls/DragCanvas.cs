@@ -361,6 +361,13 @@ namespace WPF.ObneTia.Controls
                     newVerticalOffset = modifyTopOffset ? this.ActualHeight - elemRect.Height : 0;
             }
 
+            // Once setMinMax has set bounds, the offsets stay within them.
+            if (maxX != 0 || maxY != 0)
+            {
+                newHorizontalOffset = Math.Min(Math.Max(newHorizontalOffset, minX), maxX);
+                newVerticalOffset = Math.Min(Math.Max(newVerticalOffset, minY), maxY);
+            }
+
             // Move the Canvas Child.
             if (this.modifyLeftOffset)
                 Canvas.SetLeft(ElementBeingDragged, newHorizontalOffset);
