@@ -66,7 +66,7 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetRuntimeClass()
 	{
-		return dzj();
+		return GetDialogExRuntimeClass();
 	}
 
 	internal unsafe static AFX_MSGMAP* GetMessageMap(CUltraBoost* dialog)
@@ -81,12 +81,12 @@ internal partial class Module1
 
 	internal unsafe static int RouteWindowMessage(CUltraBoost* dialog, uint message, ulong wParam, long lParam, long* result)
 	{
-		return dwx((CWnd*)dialog, message, wParam, lParam, result);
+		return CallWndOnWndMsg((CWnd*)dialog, message, wParam, lParam, result);
 	}
 
 	internal unsafe static CRuntimeClass* GetDynamicClass()
 	{
-		return dzj();
+		return GetDialogExRuntimeClass();
 	}
 
 	internal unsafe static int HandleVolDlgHitTest(CVolDlg* dialog, CWnd* window, uint hitTest, uint message)
@@ -101,7 +101,7 @@ internal partial class Module1
 			return 1;
 		}
 		// Any other hit-test result falls through to the default handling.
-		return (int)dzk((CWnd*)dialog);
+		return (int)CallWndDefault((CWnd*)dialog);
 	}
 
 	internal unsafe static int OnDeviceAdded(CMMNotificationClient* client, char* deviceId)
@@ -138,7 +138,7 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetDialogRuntimeClass()
 	{
-		return dzj();
+		return GetDialogExRuntimeClass();
 	}
 
 	internal unsafe static AFX_MSGMAP* GetStandardDialogMessageMap(CStandardDialog* dialog)
@@ -156,7 +156,7 @@ internal partial class Module1
 
 	internal unsafe static void OnShowStandardDialog(CStandardDialog* dialog, int show, uint status)
 	{
-		dzk((CWnd*)dialog);
+		CallWndDefault((CWnd*)dialog);
 	}
 
 	internal unsafe static void OnStandardDialogUpdate(CStandardDialog* dialog)
@@ -197,7 +197,7 @@ internal partial class Module1
 			SetCursor(LoadCursorW(0L, 32649L));
 			return 1;
 		}
-		return (int)dzk((CWnd*)button);
+		return (int)CallWndDefault((CWnd*)button);
 	}
 
 	internal unsafe static void ReleaseImageNode(ImageNodeAllocator* allocator, Image** node, ulong count)

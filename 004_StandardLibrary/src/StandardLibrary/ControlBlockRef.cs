@@ -1,0 +1,18 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace StandardLibrary
+{
+	/// <summary>
+	/// Container whose first 8 bytes hold the pointer to its proxy.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	[MiscellaneousBits(64)]
+	[NativeCppClass]
+	[DebugInfoInPDB]
+	internal struct ControlBlockRef
+	{
+		private long storage;
+	}
+}
