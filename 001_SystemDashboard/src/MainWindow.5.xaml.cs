@@ -318,7 +318,7 @@ namespace SystemDashboard
 
         /// <summary>
         /// Returns EstimatedChargeRemaining for the first battery WMI reports. If there are no
-        /// instances or the query throws, it returns 1 instead of 0.
+        /// instances or the query throws, it returns 0.
         /// </summary>
         private int getBatteryLevel()
         {
@@ -339,7 +339,7 @@ namespace SystemDashboard
             }
             catch
             { }
-            return 1;
+            return batLevel;
         }
 
         /// <summary>

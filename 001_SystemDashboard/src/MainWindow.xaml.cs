@@ -71,14 +71,13 @@ namespace SystemDashboard
                             {
                                 try
                                 {
+                                    // Cleared first, so a second matching adapter adds only its own addresses.
+                                    ip_separate.Clear();
                                     // IPAddress holds both IPv4 and IPv6 entries; the cast throws
                                     // when the value is null, and the empty catch then skips that
                                     // adapter.
                                     ip_separate.AddRange((string[])mo["IPAddress"]);//made a new variable to add all IPaddress including IPv6
 
-                                    // ip_separate is never cleared here, so with a second matching
-                                    // adapter the earlier addresses are walked again and added
-                                    // again.
                                     foreach (string ip1 in ip_separate) //used for seperating ipv4 and ipv6 
                                     {
                                         // Only IPv4 entries contain a dot; IPv6 entries use
