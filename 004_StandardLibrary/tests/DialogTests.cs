@@ -24,6 +24,7 @@ public unsafe class DialogTests
 		foreach (Func<uint, int> handler in handlers)
 		{
 			Win32Stub.Cursor = null;
+			MfcStub.Calls.Clear();
 			Assert.Equal(0, handler(2));
 			Assert.Equal(("Default", d, 0UL), LastCall);
 			Assert.True(Win32Stub.Cursor == null);
