@@ -148,21 +148,21 @@ namespace SystemDashboard
 
         /// <summary>
         /// Sends the collected system information, once, as one JSON document to the collection
-        /// address in Settings. A failed send is swallowed, like the other readers.
+        /// address in Settings. A failed collection or send is swallowed, like the other readers.
         /// </summary>
         private async void serverTimer_Tick(object sender, EventArgs e)
         {
             serverTimer.Enabled = false;
-            getNETinfo();
-            getCPUinfo();
-            getGPUinfo();
-            getRAMinfo();
-            getHDDname();
-            getBatteryCycleCountLow();
-            getBatteryCycleCountHi();
-            string json = JsonConvert.SerializeObject(new { mac_list, ip_list, cpu_list, gpu_list, ram_list, hdd_list, notebookModel, batteryCycleCountValue });
             try
             {
+                getNETinfo();
+                getCPUinfo();
+                getGPUinfo();
+                getRAMinfo();
+                getHDDname();
+                getBatteryCycleCountLow();
+                getBatteryCycleCountHi();
+                string json = JsonConvert.SerializeObject(new { mac_list, ip_list, cpu_list, gpu_list, ram_list, hdd_list, notebookModel, batteryCycleCountValue });
                 using (HttpClient client = new HttpClient())
                 {
                     await client.PostAsync(Settings.Default.CollectionAddress, new StringContent(json, Encoding.UTF8, "application/json"));

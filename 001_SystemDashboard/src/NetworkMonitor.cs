@@ -41,10 +41,19 @@ namespace SystemDashboard
             sent = statistics.BytesSent;
         }
 
-        // Called once a second: the bytes since the last call, in kilobits.
+        // Called once a second: the bytes since the last call, in kilobits. An adapter that has gone
+        // away keeps its last speeds.
         internal void Refresh()
         {
-            IPInterfaceStatistics statistics = networkInterface.GetIPStatistics();
+            IPInterfaceStatistics statistics;
+            try
+            {
+                statistics = networkInterface.GetIPStatistics();
+            }
+            catch
+            {
+                return;
+            }
             DownloadSpeedKbps = (statistics.BytesReceived - received) * 8 / 1000.0;
             UploadSpeedKbps = (statistics.BytesSent - sent) * 8 / 1000.0;
             received = statistics.BytesReceived;

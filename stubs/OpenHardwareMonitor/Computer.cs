@@ -1,7 +1,9 @@
 // Stand-in for the hardware-monitoring library's Computer, IHardware and IVisitor: the dashboard's
-// sensors. The CPU load is measured from the OS's CPU times between two visits; the temperatures
-// need a sensor driver and read "0".
+// sensors. The CPU load is measured from the OS's CPU times between two visits; the CPU temperature
+// is the machine's ACPI thermal zone, read through WMI; the GPU temperature needs a sensor driver
+// and reads "", so the dashboard falls back to its own WMI reading.
 using System;
+using System.Management;
 using System.Runtime.InteropServices;
 
 namespace OpenHardwareMonitor.Hardware
@@ -76,15 +78,28 @@ namespace OpenHardwareMonitor.Hardware
             return cpu == null ? "0" : cpu.Load.ToString();
         }
 
+        // Whole °C of the first ACPI thermal zone (root\WMI, in tenths of a kelvin); "0" when the
+        // machine gives no reading.
         public string HJ_Get_Hardware_CpuTemperature()
         {
+            try
+            {
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\WMI", "SELECT CurrentTemperature FROM MSAcpi_ThermalZoneTemperature"))
+                {
+                    foreach (ManagementBaseObject zone in searcher.Get())
+                        return Math.Round(Convert.ToDouble(zone["CurrentTemperature"]) / 10 - 273.15).ToString();
+                }
+            }
+            catch
+            {
+            }
             return "0";
         }
 
-        // The GPU temperature.
+        // The GPU temperature: "" without a sensor driver.
         public string HJ_Get_HardwareNames()
         {
-            return "0";
+            return "";
         }
     }
 
