@@ -52,6 +52,8 @@ namespace new10LevelCustomFan
                 items[n] = new Item(fanTable[n * 2], fanTable[(n * 2) + 1]);
                 points[n] = new Ellipse { Width = 10, Height = 10, Fill = Brushes.SteelBlue };
                 fanCanvas.Children.Add(points[n]);
+                // The fixed points 0 and 10 lie below the movable ones, which can reach their places.
+                Panel.SetZIndex(points[n], n == 0 || n == 10 ? 0 : 1);
                 fanLine.Points.Add(new Point());
                 placePoint(n);
             }
@@ -113,9 +115,13 @@ namespace new10LevelCustomFan
                 if (!helper.setFanLevel(level, newTemperature, newPwm))
                 {
                     warningMsg = "Fan level " + level + " could not be set.";
-                    // Owned, so it closes with this window; Hide keeps it for the next failure.
+                    // Owned, so it closes with this window; Hide keeps it for the next failure, and
+                    // once its close box closes it, the next failure makes a new one.
                     if (caution == null)
+                    {
                         caution = new Caution { Owner = this };
+                        caution.Closed += delegate { caution = null; };
+                    }
                     caution.changePos();
                     caution.Show();
                 }
