@@ -25,7 +25,7 @@ namespace SystemDashboard
                 float dpiX, dpiY;
                 // A Graphics built from a zero window handle reports the desktop's DPI, so the
                 // layout follows the system scaling setting rather than this window's own.
-                System.Drawing.Graphics graphics = System.Drawing.Graphics.FromHwnd(IntPtr.Zero);
+                using System.Drawing.Graphics graphics = System.Drawing.Graphics.FromHwnd(IntPtr.Zero);
                 dpiX = graphics.DpiX;
                 dpiY = graphics.DpiY;
                 // The cast truncates, so realDpi holds the whole-number part of DpiX. Only the 192

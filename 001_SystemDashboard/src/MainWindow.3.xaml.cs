@@ -589,10 +589,11 @@ namespace SystemDashboard
                 connectionOptions.Impersonation = ImpersonationLevel.Impersonate;
                 ManagementScope scope = new ManagementScope("root\\WMI", connectionOptions);
                 ManagementPath path = new ManagementPath("GB_WMIACPI_Get");
-                ManagementClass targetClassName = new ManagementClass(scope, path, null);
+                using ManagementClass targetClassName = new ManagementClass(scope, path, null);
                 ManagementBaseObject methodParameters = targetClassName.GetMethodParameters("getGpuTemp1");
                 int num = 0;
-                foreach (ManagementObject managementObject in targetClassName.GetInstances())
+                using ManagementObjectCollection instances = targetClassName.GetInstances();
+                foreach (ManagementObject managementObject in instances)
                 {
                     // The Data out-parameter comes back boxed as a ushort, so it has to be unboxed
                     // to ushort before being widened to int. Casting it straight to int would
@@ -665,9 +666,11 @@ namespace SystemDashboard
                             this.Close();
                         }
                     }));
+                    // Ends this thread's message loop, so each closed widget bar leaves no thread.
+                    System.Windows.Threading.Dispatcher.CurrentDispatcher.BeginInvokeShutdown(System.Windows.Threading.DispatcherPriority.Background);
                 };
-                // The message loop keeps the widget thread alive. IsBackground lets the process
-                // exit without waiting for that thread.
+                // The message loop keeps the widget thread alive until the widget bar closes.
+                // IsBackground lets the process exit without waiting for that thread.
                 System.Windows.Threading.Dispatcher.Run();
             })
             {

@@ -318,15 +318,15 @@ namespace SystemDashboard
 
         /// <summary>
         /// Returns EstimatedChargeRemaining for the first battery WMI reports. If there are no
-        /// instances or the query throws, it returns 0.
+        /// instances or the query throws, it throws, so the caller shows "N/A" and no level.
         /// </summary>
         private int getBatteryLevel()
         {
             int batLevel = 0;
             try
             {
-                ManagementClass wmi = new ManagementClass("Win32_Battery");
-                ManagementObjectCollection allBatteries = wmi.GetInstances();
+                using ManagementClass wmi = new ManagementClass("Win32_Battery");
+                using ManagementObjectCollection allBatteries = wmi.GetInstances();
                 foreach (ManagementObject battery in allBatteries)
                 {
 
@@ -339,7 +339,7 @@ namespace SystemDashboard
             }
             catch
             { }
-            return batLevel;
+            throw new InvalidOperationException("Win32_Battery gave no charge level.");
         }
 
         /// <summary>
@@ -351,8 +351,9 @@ namespace SystemDashboard
         {
             try
             {
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from Win32_Battery");
-                foreach (ManagementObject share in searcher.Get())
+                using ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from Win32_Battery");
+                using ManagementObjectCollection results = searcher.Get();
+                foreach (ManagementObject share in results)
                 {
                     batteryName = share["Name"].ToString();
                     GPULOADDATA.BATTERYNAME = batteryName;
@@ -379,8 +380,9 @@ namespace SystemDashboard
                     // quoted WQL literal. Backslashes are doubled first, so the backslashes added
                     // for quotes are not doubled again.
                     string escapedName = (batteryName ?? string.Empty).Replace("\\", "\\\\").Replace("'", "\\'");
-                    ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from Win32_Battery where Name='" + escapedName + "'");
-                    foreach (ManagementObject share in searcher.Get())
+                    using ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from Win32_Battery where Name='" + escapedName + "'");
+                    using ManagementObjectCollection results = searcher.Get();
+                    foreach (ManagementObject share in results)
                     {
                         // The unboxing cast requires the property to come back as UInt16. A null
                         // or a different type throws, and the catch then returns an empty string.
@@ -497,7 +499,7 @@ namespace SystemDashboard
                 // receives the empty string that was stored above.
                 if (sTime.Length < 1)
                 {
-                    txtBatteryTime.Text = txtbatteryloading.Text + "remaining";
+                    txtBatteryTime.Text = txtbatteryloading.Text + " remaining";
                 }
 
             }

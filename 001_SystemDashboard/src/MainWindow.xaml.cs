@@ -123,23 +123,33 @@ namespace SystemDashboard
 
         public void getCPUinfo()
         {
-            ManagementObjectSearcher mos = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_Processor");
+            using ManagementObjectSearcher mos = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_Processor");
 
 
-            foreach (ManagementObject mo in mos.Get())
+            using ManagementObjectCollection results = mos.Get();
+            foreach (ManagementObject mo in results)
             {
 
 
                 Cpu cpu = new Cpu();
                 component_count++;
                 cpu.id = component_count;
-                // Name is assumed to contain "@"; the cut drops the 5 characters before it, so
-                // "Intel(R) Core(TM) i5-4590 CPU @ 3.30GHz" gives "Intel(R) Core(TM) i5-4590".
-                // Without "@", IndexOf returns -1 and Substring throws.
-                cpu.name = mo["Name"].ToString().Substring(0, mo["Name"].ToString().IndexOf("@") - 5);
-                // Everything from 2 characters past "@" to the end is the clock speed, e.g.
-                // "3.30GHz".
-                cpu.value = mo["Name"].ToString().Substring(mo["Name"].ToString().IndexOf("@") + 2, mo["Name"].ToString().Length - (mo["Name"].ToString().IndexOf("@") + 2));
+                if (mo["Name"].ToString().Contains("@"))
+                {
+                    // The cut drops the 5 characters before "@", so
+                    // "Intel(R) Core(TM) i5-4590 CPU @ 3.30GHz" gives "Intel(R) Core(TM) i5-4590".
+                    cpu.name = mo["Name"].ToString().Substring(0, mo["Name"].ToString().IndexOf("@") - 5);
+                    // Everything from 2 characters past "@" to the end is the clock speed, e.g.
+                    // "3.30GHz".
+                    cpu.value = mo["Name"].ToString().Substring(mo["Name"].ToString().IndexOf("@") + 2, mo["Name"].ToString().Length - (mo["Name"].ToString().IndexOf("@") + 2));
+                }
+                else
+                {
+                    // Many names carry no "@ speed": the whole name is kept, and the speed comes
+                    // from MaxClockSpeed in MHz, so 3600 gives "3.60GHz".
+                    cpu.name = mo["Name"].ToString().Trim();
+                    cpu.value = (Convert.ToDouble(mo["MaxClockSpeed"]) / 1000).ToString("0.00") + "GHz";
+                }
                 cpu_list.Add(cpu);
 
             }
@@ -151,9 +161,10 @@ namespace SystemDashboard
         {
 
 
-            ManagementObjectSearcher mos = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_VideoController");
+            using ManagementObjectSearcher mos = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_VideoController");
 
-            foreach (ManagementObject mo in mos.Get())
+            using ManagementObjectCollection results = mos.Get();
+            foreach (ManagementObject mo in results)
             {
                 double VideoMemory = 0;
 
@@ -179,10 +190,11 @@ namespace SystemDashboard
         public void getRAMinfo()
         {
 
-            ManagementObjectSearcher mos = new ManagementObjectSearcher("SELECT * FROM Win32_PhysicalMemory");
+            using ManagementObjectSearcher mos = new ManagementObjectSearcher("SELECT * FROM Win32_PhysicalMemory");
 
 
-            foreach (ManagementObject mo in mos.Get())
+            using ManagementObjectCollection results = mos.Get();
+            foreach (ManagementObject mo in results)
             {
                 double RamSpeed = 0;
 
@@ -191,8 +203,9 @@ namespace SystemDashboard
                 Ram ram = new Ram();
                 component_count++;
                 ram.id = component_count;
-                // Manufacturer, PartNumber and Speed must all be non-null, or ToString throws.
-                ram.name = mo["Manufacturer"].ToString().Trim() + "-" + mo["PartNumber"].ToString().Trim() + "-" + mo["Speed"].ToString().Trim();
+                // Manufacturer, PartNumber or Speed may be null, as on virtual machines; each then
+                // gives an empty part.
+                ram.name = Convert.ToString(mo["Manufacturer"]).Trim() + "-" + Convert.ToString(mo["PartNumber"]).Trim() + "-" + Convert.ToString(mo["Speed"]).Trim();
 
 
                 // Capacity in bytes to GiB with one decimal: 8589934592 gives 8GB.
@@ -212,10 +225,11 @@ namespace SystemDashboard
         public void getHDDname()
         {
 
-            ManagementObjectSearcher mos = new ManagementObjectSearcher("SELECT * FROM Win32_DiskDrive");
+            using ManagementObjectSearcher mos = new ManagementObjectSearcher("SELECT * FROM Win32_DiskDrive");
 
 
-            foreach (ManagementObject mo in mos.Get())
+            using ManagementObjectCollection results = mos.Get();
+            foreach (ManagementObject mo in results)
             {
                 // Skips USB and FireWire (1394) drives so only internal disks are listed.
                 if (Convert.ToString(mo["InterfaceType"]) != "USB" && Convert.ToString(mo["InterfaceType"]) != "1394")//USB removal
@@ -243,15 +257,15 @@ namespace SystemDashboard
 
         private float getScalingFactor()
         {
-            // This uses the desktop window's device context; the HDC is not released in this
-            // method.
-            Graphics g = Graphics.FromHwnd(IntPtr.Zero);
+            // This uses the desktop window's device context, released once both values are read.
+            using Graphics g = Graphics.FromHwnd(IntPtr.Zero);
             IntPtr desktop = g.GetHdc();
 
             int LogicalScreenHeight = GetDeviceCaps(desktop, 10 /*VERTRES*/);
             // VERTRES (10) is the height after DPI virtualization, while DESKTOPVERTRES (117) is
             // the real pixel height. Their ratio is the scaling factor, e.g. 1350 / 1080 = 1.25.
             int PhysicalScreenHeight = GetDeviceCaps(desktop, 117)/*DESKTOPVERTRES*/;
+            g.ReleaseHdc(desktop);
 
             float ScreenScalingFactor = (float)PhysicalScreenHeight / (float)LogicalScreenHeight;
 

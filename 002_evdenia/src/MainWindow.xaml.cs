@@ -76,12 +76,12 @@ public partial class MainWindow
     {
         // Registry key names are case-insensitive, so this read-only probe and the writable opens
         // of "SoftWare" below reach the same key.
-        RegistryKey rkeyroot = Registry.CurrentUser.OpenSubKey(@"Software\NORRANO");
+        using RegistryKey rkeyroot = Registry.CurrentUser.OpenSubKey(@"Software\NORRANO");
 
         if (rkeyroot == null)
         {
-            RegistryKey fatherRoot = Registry.CurrentUser.OpenSubKey("SoftWare", true);
-            fatherRoot.CreateSubKey(@"NORRANO");
+            using RegistryKey fatherRoot = Registry.CurrentUser.OpenSubKey("SoftWare", true);
+            using RegistryKey created = fatherRoot.CreateSubKey(@"NORRANO");
         }
         // Reopened with write access because the probe above is read-only. The value is stored as
         // the string "true" or "false", not a number.

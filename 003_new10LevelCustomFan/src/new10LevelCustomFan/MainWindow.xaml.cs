@@ -58,9 +58,9 @@ namespace new10LevelCustomFan
 
             ObjectQuery oQuery = new ObjectQuery(querystring);
 
-            ManagementObjectSearcher ms2 = new ManagementObjectSearcher(ms, oQuery);
+            using ManagementObjectSearcher ms2 = new ManagementObjectSearcher(ms, oQuery);
 
-            ManagementObjectCollection ManagementObj = ms2.Get();
+            using ManagementObjectCollection ManagementObj = ms2.Get();
 
             foreach (ManagementObject obj in ManagementObj)
             {
