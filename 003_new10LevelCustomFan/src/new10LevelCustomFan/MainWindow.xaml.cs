@@ -1,373 +1,149 @@
 using System;
+using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Media.Effects;
-using System.Management;
-using System.Windows.Forms;
-using System.Windows.Threading;
-using System.Windows.Media.Animation;
-using System.Threading;
-
-using WPF.ObneTia.Controls;
-using Microsoft.Win32;
-
+using System.Windows.Input;
+using System.Windows.Media;
+using System.Windows.Shapes;
 
 namespace new10LevelCustomFan
 {
     /// <summary>
-    /// Every method here reads or writes state through the static MainWindow._Window1, so that
-    /// window must exist before any of them is called.
+    /// Draws the 11-point fan curve on a DragCanvas. A point's Left is its temperature times 4 and
+    /// its Top is (100 - duty) times 3, so the 410 x 310 canvas holds 0 to 100 on both axes for a
+    /// 10 x 10 point; the line runs through the points' centres.
     /// </summary>
-    public class Helper
+    public partial class MainWindow : Window
     {
-        /// <summary>
-        /// Saves the window's Left plus 120 and Top minus 60 as strings under HKLM. For example,
-        /// Left 300 and Top 200 store "420" and "140". Any failure, such as having no write access
-        /// to LocalMachine, is swallowed and the position is simply not saved.
-        /// </summary>
-        public void keepPosition()
+        public static MainWindow _Window1;
+
+        public double XPos, YPos;
+        public string warningMsg;
+        // The button art is missing, so both are blank.
+        public ImageSource btnOff = new DrawingImage();
+        public ImageSource btnOver = new DrawingImage();
+        public byte newPwm, newTemperature;
+
+        private byte[] fanTable = new byte[22];
+        private Item[] items = new Item[11];
+        private Ellipse[] points = new Ellipse[11];
+        private Helper helper = new Helper();
+        private Caution caution;
+        // The point pressed last, or -1 when the press was not on a point.
+        private int dragged = -1;
+
+        public MainWindow()
         {
-            try
+            _Window1 = this;
+            InitializeComponent();
+
+            if (!helper.ReadFanTableRegistry())
             {
-                int x = (int)MainWindow._Window1.Left + 120;
-                int y = (int)MainWindow._Window1.Top - 60;
-
-
-                RegistryKey system = Registry.LocalMachine;
-                RegistryKey RGB = system.CreateSubKey("Software\\GigabyteTenLevel");
-                RGB.SetValue("positionX", x.ToString());
-                RGB.SetValue("positionY", y.ToString());
-                RGB.Close();
-                system.Close();
-
-            }
-
-            catch
-            {
-
-            }
-
-        }
-        /// <summary>
-        /// Returns the named property of the first object the query yields in root\cimv2, or ""
-        /// when the query yields nothing. The cast throws if that property is not a string.
-        /// </summary>
-        public string GetModelName(string querystring, string itemstring)
-        {
-            ManagementScope ms = new ManagementScope("\\\\.\\ROOT\\cimv2");
-
-            ObjectQuery oQuery = new ObjectQuery(querystring);
-
-            using ManagementObjectSearcher ms2 = new ManagementObjectSearcher(ms, oQuery);
-
-            using ManagementObjectCollection ManagementObj = ms2.Get();
-
-            foreach (ManagementObject obj in ManagementObj)
-            {
-                return (string)obj[itemstring];
-
-            }
-
-            return ("");
-        }
-        /// <summary>
-        /// The 22 bytes are 11 pairs: byte 2n is the temperature and byte 2n+1 the PWM of point n,
-        /// for points 0 to 10. The 64-bit registry view is used so 32-bit and 64-bit processes see
-        /// the same key. Exceptions here reach the caller.
-        /// </summary>
-        public void WriteFanTableRegistry()
-        {
-            RegistryKey system;
-
-            system = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
-
-            RegistryKey GigabyteFanTable = system.CreateSubKey(@"Software\Seltevia\SmartManager");
-            byte[] data = new byte[22];
-            for (int i = 0; i < 22; i++)
-            {
-                data[i] = MainWindow._Window1.getfanTableValues(i);
-            }
-
-            GigabyteFanTable.SetValue("CustomFanTable", data, RegistryValueKind.Binary);
-            GigabyteFanTable.Close();
-            system.Close();
-
-        }
-
-        /// <summary>
-        /// Loads the table only when the stored value's first byte, the temperature of point 0, is
-        /// 0. A missing value makes GetValue return null, so data[0] throws and the method returns
-        /// false. A value shorter than 22 bytes throws partway through the copy, after earlier
-        /// entries have already been applied.
-        /// </summary>
-        public bool ReadFanTableRegistry()
-        {
-            try
-            {
-                RegistryKey system;
-
-                system = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
-
-                RegistryKey GigabyteFanTable = system.CreateSubKey(@"Software\Seltevia\SmartManager");
-                byte[] data = new byte[22];
-                data = (byte[])GigabyteFanTable.GetValue("CustomFanTable");
-                GigabyteFanTable.Close();
-                system.Close();
-
-                if (data[0] == 0)
+                for (int level = 0; level < 11; level++)
                 {
-                    for (int i = 0; i < 22; i++)
+                    helper.getFanLevel(level);
+                    setfanTableValues(level * 2, newTemperature);
+                    setfanTableValues((level * 2) + 1, newPwm);
+                }
+            }
+
+            for (int n = 0; n < 11; n++)
+            {
+                items[n] = new Item(fanTable[n * 2], fanTable[(n * 2) + 1]);
+                points[n] = new Ellipse { Width = 10, Height = 10, Fill = Brushes.SteelBlue };
+                fanCanvas.Children.Add(points[n]);
+                // The fixed points 0 and 10 lie below the movable ones, which can reach their places.
+                Panel.SetZIndex(points[n], n == 0 || n == 10 ? 0 : 1);
+                fanLine.Points.Add(new Point());
+                placePoint(n);
+            }
+        }
+
+        public byte getfanTableValues(int i)
+        {
+            return fanTable[i];
+        }
+
+        public void setfanTableValues(int i, byte value)
+        {
+            fanTable[i] = value;
+        }
+
+        private void placePoint(int n)
+        {
+            Canvas.SetLeft(points[n], items[n].temp * 4);
+            Canvas.SetTop(points[n], (100 - items[n].duty) * 3);
+            fanLine.Points[n] = new Point((items[n].temp * 4) + 5, ((100 - items[n].duty) * 3) + 5);
+        }
+
+        /// <summary>
+        /// Runs as the press tunnels down, before the DragCanvas sees it: points 0 and 10 are
+        /// fixed, and any other point is held between its neighbours.
+        /// </summary>
+        private void Window_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            dragged = Array.IndexOf(points, fanCanvas.FindCanvasChild(e.OriginalSource as DependencyObject));
+            fanCanvas.setPointState(dragged == 0 || dragged == 10);
+
+            if (dragged > 0 && dragged < 10)
+            {
+                fanCanvas.setMinMax((int)Canvas.GetLeft(points[dragged - 1]), (int)Canvas.GetLeft(points[dragged + 1]),
+                    (int)Canvas.GetTop(points[dragged + 1]), (int)Canvas.GetTop(points[dragged - 1]));
+            }
+        }
+
+        private void Window_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        {
+            if (dragged < 1 || dragged > 9 || fanCanvas.getPoint_X() == -1)
+                return;
+
+            items[dragged].temp = fanCanvas.getPoint_X() / 4;
+            items[dragged].duty = 100 - (fanCanvas.getPoint_Y() / 3);
+            setfanTableValues(dragged * 2, (byte)items[dragged].temp);
+            setfanTableValues((dragged * 2) + 1, (byte)items[dragged].duty);
+            placePoint(dragged);
+            dragged = -1;
+        }
+
+        private void applyClick(object sender, RoutedEventArgs e)
+        {
+            helper.SetCustomFan();
+
+            for (byte level = 0; level < 11; level++)
+            {
+                helper.getFanLevelInRegistry(level);
+                if (!helper.setFanLevel(level, newTemperature, newPwm))
+                {
+                    warningMsg = "Fan level " + level + " could not be set.";
+                    // Owned, so it closes with this window; Hide keeps it for the next failure, and
+                    // once its close box closes it, the next failure makes a new one.
+                    if (caution == null)
                     {
-                        MainWindow._Window1.setfanTableValues(i, data[i]);
+                        caution = new Caution { Owner = this };
+                        caution.Closed += delegate { caution = null; };
                     }
-                    return (true);
-                }
-                else
-                {
-                    return (false);
+                    caution.changePos();
+                    caution.Show();
                 }
             }
 
-            catch
-            {
-
-            }
-
-            return(false);
+            helper.WriteFanTableRegistry();
         }
-        /// <summary>
-        /// For example, level 3 reads the temperature from byte 6 and the PWM from byte 7.
-        /// </summary>
-        public void getFanLevelInRegistry(int level)
+
+        private void defaultClick(object sender, RoutedEventArgs e)
         {
-            MainWindow._Window1.newPwm = MainWindow._Window1.getfanTableValues((level * 2) + 1);
-            MainWindow._Window1.newTemperature = MainWindow._Window1.getfanTableValues(level * 2);
+            helper.zeroFanTable();
         }
 
-        /// <summary>
-        /// "Temperture" must match the WMI parameter name exactly. Only the first instance is
-        /// invoked. The result is true whenever nothing throws, even with no instances or a failure
-        /// status from the method.
-        /// </summary>
-        public bool setFanLevel(byte Index, byte Temperture, byte Value)
+        private void Window_LocationChanged(object sender, EventArgs e)
         {
-            ConnectionOptions options;
-            ManagementScope ms;
-            ManagementPath path;
-
-            ManagementClass ManageClass;
-            ManagementBaseObject inParams, InvokeMethod;
-
-            try
-            {
-
-                options = new ConnectionOptions();
-                // The WMI call runs under the caller's identity with its privileges enabled.
-                options.EnablePrivileges = true;
-                options.Impersonation = ImpersonationLevel.Impersonate;
-                ms = new ManagementScope("root\\WMI", options);
-                path = new ManagementPath("GB_WMIACPI_Set");
-                ManageClass = new ManagementClass(ms, path, null);
-                inParams = ManageClass.GetMethodParameters("SetFanIndexValue");
-                inParams["Index"] = Index;
-                inParams["Temperture"] = Temperture;
-                inParams["Value"] = Value;
-
-
-                foreach (ManagementObject obj in ManageClass.GetInstances())
-                {
-                    InvokeMethod = obj.InvokeMethod("SetFanIndexValue", inParams, null);
-                    break;
-                }
-
-                return (true);
-            }
-
-            catch (Exception exc)
-            {
-                return(false);
-            }
-
+            XPos = Left;
+            YPos = Top;
         }
 
-        /// <summary>
-        /// If anything throws, both values become 100. If there are no instances, the earlier
-        /// values stay unchanged.
-        /// </summary>
-        public void getFanLevel(int level)
+        private void Window_Closing(object sender, CancelEventArgs e)
         {
-            try
-            {
-                ConnectionOptions options;
-
-                options = new ConnectionOptions();
-                options.EnablePrivileges = true;
-                options.Impersonation = ImpersonationLevel.Impersonate;
-
-                ManagementScope ms = new ManagementScope("root\\WMI", options);
-
-                ManagementPath path = new ManagementPath("GB_WMIACPI_Get");
-
-                ManagementClass ManageClass = new ManagementClass(ms, path, null);
-                ManagementBaseObject inParams = ManageClass.GetMethodParameters("GetFanIndexValue");
-                inParams["Index"] = level;
-                foreach (ManagementObject obj in ManageClass.GetInstances())
-                {
-                    ManagementBaseObject InvokeMethod = obj.InvokeMethod("GetFanIndexValue", inParams, null);
-
-
-                    // The unboxing casts require the output properties to be bytes; any other type
-                    // throws, which leads to the 100/100 fallback.
-                    MainWindow._Window1.newPwm = ((byte)InvokeMethod.GetPropertyValue("Value"));
-                    MainWindow._Window1.newTemperature = ((byte)InvokeMethod.GetPropertyValue("Temperture"));
-                    break;
-                }
-            }
-
-            catch (Exception exc)
-            {
-                MainWindow._Window1.newPwm = Convert.ToByte(100);
-                MainWindow._Window1.newTemperature = Convert.ToByte(100);
-            }
+            helper.keepPosition();
         }
-
-        /// <summary>
-        /// Turns step mode off. The 500 ms sleep runs even when the call fails.
-        /// </summary>
-        public void zeroFanTable ()
-        {
-            // set to default adaptive mode
-            ConnectionOptions options;
-
-            options = new ConnectionOptions();
-            options.EnablePrivileges = true;
-            options.Impersonation = ImpersonationLevel.Impersonate;
-
-            ManagementScope ms = new ManagementScope("root\\WMI", options);
-
-            ManagementPath path = new ManagementPath("GB_WMIACPI_Set");
-
-            ManagementClass ManageClass = new ManagementClass(ms, path, null);
-
-            try
-            {
-                ManagementBaseObject inParams = ManageClass.Methods["SetStepFanStatus"].InParameters;
-                UInt16 fan = (UInt16)0;
-
-                inParams["Data"] = fan;
-
-
-                foreach (ManagementObject obj in ManageClass.GetInstances())
-                {
-                    ManagementBaseObject invokemethod = obj.InvokeMethod("SetStepFanStatus", inParams, null);
-
-                    break;
-                }
-
-            }
-
-            catch
-            {
-                
-            }
-                        Thread.Sleep(500);
-
-        }
-
-        /// <summary>
-        /// Turns auto mode off, then step mode on, then fixed mode off, with a 500 ms pause after
-        /// each, so the caller blocks for about 1.5 s. A failed step is ignored and the next one
-        /// still runs.
-        /// </summary>
-        public void SetCustomFan()
-        {
-            ConnectionOptions options;
-
-            options = new ConnectionOptions();
-            options.EnablePrivileges = true;
-            options.Impersonation = ImpersonationLevel.Impersonate;
-
-            ManagementScope ms = new ManagementScope("root\\WMI", options);
-
-            ManagementPath path = new ManagementPath("GB_WMIACPI_Set");
-
-            ManagementClass ManageClass = new ManagementClass(ms, path, null);
-
-            try
-            {
-                ManagementBaseObject inParams = ManageClass.Methods["SetAutoFanStatus"].InParameters;
-                UInt16 fan = (UInt16)0;
-
-                inParams["Data"] = fan;
-
-
-                foreach (ManagementObject obj in ManageClass.GetInstances())
-                {
-                    ManagementBaseObject InvokeMethod = obj.InvokeMethod("SetAutoFanStatus", inParams, null);
-
-                    break;
-                }
-                
-            }
-
-            catch
-            {
-                
-            }
-            Thread.Sleep(500);
-
-            try
-            {
-                ManagementBaseObject inParams = ManageClass.Methods["SetStepFanStatus"].InParameters;
-                UInt16 fan = (UInt16)1;
-
-                inParams["Data"] = fan;
-
-
-                foreach (ManagementObject obj in ManageClass.GetInstances())
-                {
-                    ManagementBaseObject InvokeMethod = obj.InvokeMethod("SetStepFanStatus", inParams, null);
-
-                    break;
-                }
-
-            }
-
-            catch
-            {
-                
-            }
-            Thread.Sleep(500);
-
-            try
-            {
-                ManagementBaseObject inParams = ManageClass.Methods["SetFixedFanStatus"].InParameters;
-                UInt16 fan = (UInt16)0;
-
-                inParams["Data"] = fan;
-
-
-                foreach (ManagementObject obj in ManageClass.GetInstances())
-                {
-                    ManagementBaseObject InvokeMethod = obj.InvokeMethod("SetFixedFanStatus", inParams, null);
-
-                    break;
-                }
-
-            }
-
-            catch
-            {
-                
-            }
-            Thread.Sleep(500);
-
-        }
-
-
-
     }
-
-
-
 }
