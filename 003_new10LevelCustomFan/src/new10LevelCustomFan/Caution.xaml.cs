@@ -37,7 +37,7 @@ namespace new10LevelCustomFan
             noticeTitle.Text = MainWindow._Window1.warningMsg;
         }
 
-        private void imgApy_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
+        private void btnCancel_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
             imgCancel.Source = MainWindow._Window1.btnOff;
         }
@@ -45,7 +45,7 @@ namespace new10LevelCustomFan
         /// <summary>
         /// The XAML wires this handler to MouseMove, so it runs on every move over the button.
         /// </summary>
-        private void imgApy_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
+        private void btnCancel_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
             imgCancel.Source = MainWindow._Window1.btnOver;
         }

@@ -34,10 +34,10 @@ namespace new10LevelCustomFan
 
 
                 RegistryKey system = Registry.LocalMachine;
-                RegistryKey RGB = system.CreateSubKey("Software\\GigabyteTenLevel");
-                RGB.SetValue("positionX", x.ToString());
-                RGB.SetValue("positionY", y.ToString());
-                RGB.Close();
+                RegistryKey position = system.CreateSubKey("Software\\GigabyteTenLevel");
+                position.SetValue("positionX", x.ToString());
+                position.SetValue("positionY", y.ToString());
+                position.Close();
                 system.Close();
 
             }
@@ -58,11 +58,11 @@ namespace new10LevelCustomFan
 
             ObjectQuery oQuery = new ObjectQuery(querystring);
 
-            using ManagementObjectSearcher ms2 = new ManagementObjectSearcher(ms, oQuery);
+            using ManagementObjectSearcher searcher = new ManagementObjectSearcher(ms, oQuery);
 
-            using ManagementObjectCollection ManagementObj = ms2.Get();
+            using ManagementObjectCollection results = searcher.Get();
 
-            foreach (ManagementObject obj in ManagementObj)
+            foreach (ManagementObject obj in results)
             {
                 return (string)obj[itemstring];
 
@@ -109,8 +109,7 @@ namespace new10LevelCustomFan
                 system = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
 
                 RegistryKey GigabyteFanTable = system.CreateSubKey(@"Software\Seltevia\SmartManager");
-                byte[] data = new byte[22];
-                data = (byte[])GigabyteFanTable.GetValue("CustomFanTable");
+                byte[] data = (byte[])GigabyteFanTable.GetValue("CustomFanTable");
                 GigabyteFanTable.Close();
                 system.Close();
 
@@ -156,7 +155,7 @@ namespace new10LevelCustomFan
             ManagementPath path;
 
             ManagementClass ManageClass;
-            ManagementBaseObject inParams, InvokeMethod;
+            ManagementBaseObject inParams;
 
             try
             {
@@ -176,14 +175,14 @@ namespace new10LevelCustomFan
 
                 foreach (ManagementObject obj in ManageClass.GetInstances())
                 {
-                    InvokeMethod = obj.InvokeMethod("SetFanIndexValue", inParams, null);
+                    obj.InvokeMethod("SetFanIndexValue", inParams, null);
                     break;
                 }
 
                 return (true);
             }
 
-            catch (Exception exc)
+            catch
             {
                 return(false);
             }
@@ -224,7 +223,7 @@ namespace new10LevelCustomFan
                 }
             }
 
-            catch (Exception exc)
+            catch
             {
                 MainWindow._Window1.newPwm = Convert.ToByte(100);
                 MainWindow._Window1.newTemperature = Convert.ToByte(100);
@@ -252,14 +251,14 @@ namespace new10LevelCustomFan
             try
             {
                 ManagementBaseObject inParams = ManageClass.Methods["SetStepFanStatus"].InParameters;
-                UInt16 fan = (UInt16)0;
+                UInt16 fan = 0;
 
                 inParams["Data"] = fan;
 
 
                 foreach (ManagementObject obj in ManageClass.GetInstances())
                 {
-                    ManagementBaseObject invokemethod = obj.InvokeMethod("SetStepFanStatus", inParams, null);
+                    obj.InvokeMethod("SetStepFanStatus", inParams, null);
 
                     break;
                 }
@@ -296,14 +295,14 @@ namespace new10LevelCustomFan
             try
             {
                 ManagementBaseObject inParams = ManageClass.Methods["SetAutoFanStatus"].InParameters;
-                UInt16 fan = (UInt16)0;
+                UInt16 fan = 0;
 
                 inParams["Data"] = fan;
 
 
                 foreach (ManagementObject obj in ManageClass.GetInstances())
                 {
-                    ManagementBaseObject InvokeMethod = obj.InvokeMethod("SetAutoFanStatus", inParams, null);
+                    obj.InvokeMethod("SetAutoFanStatus", inParams, null);
 
                     break;
                 }
@@ -319,14 +318,14 @@ namespace new10LevelCustomFan
             try
             {
                 ManagementBaseObject inParams = ManageClass.Methods["SetStepFanStatus"].InParameters;
-                UInt16 fan = (UInt16)1;
+                UInt16 fan = 1;
 
                 inParams["Data"] = fan;
 
 
                 foreach (ManagementObject obj in ManageClass.GetInstances())
                 {
-                    ManagementBaseObject InvokeMethod = obj.InvokeMethod("SetStepFanStatus", inParams, null);
+                    obj.InvokeMethod("SetStepFanStatus", inParams, null);
 
                     break;
                 }
@@ -342,14 +341,14 @@ namespace new10LevelCustomFan
             try
             {
                 ManagementBaseObject inParams = ManageClass.Methods["SetFixedFanStatus"].InParameters;
-                UInt16 fan = (UInt16)0;
+                UInt16 fan = 0;
 
                 inParams["Data"] = fan;
 
 
                 foreach (ManagementObject obj in ManageClass.GetInstances())
                 {
-                    ManagementBaseObject InvokeMethod = obj.InvokeMethod("SetFixedFanStatus", inParams, null);
+                    obj.InvokeMethod("SetFixedFanStatus", inParams, null);
 
                     break;
                 }

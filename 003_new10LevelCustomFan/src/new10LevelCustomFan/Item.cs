@@ -17,13 +17,10 @@ namespace new10LevelCustomFan
             get { return duty0; }
             set { duty0 = value; }
         }
-        /// <summary>
-        /// s1 is the temperature and v1 is the duty.
-        /// </summary>
-        public Item(int s1, int v1)
+        public Item(int temp, int duty)
         {
-            temp0 = s1;
-            duty0 = v1;
+            temp0 = temp;
+            duty0 = duty;
         }
 
     }
