@@ -72,7 +72,7 @@ public partial class MainWindow
         checkFunction();
     }
     
-    private void write_key(string tem)
+    private void write_key(string answer)
     {
         // Registry key names are case-insensitive, so this read-only probe and the writable opens
         // of "SoftWare" below reach the same key.
@@ -80,13 +80,13 @@ public partial class MainWindow
 
         if (rkeyroot == null)
         {
-            using RegistryKey fatherRoot = Registry.CurrentUser.OpenSubKey("SoftWare", true);
-            using RegistryKey created = fatherRoot.CreateSubKey(@"NORRANO");
+            using RegistryKey software = Registry.CurrentUser.OpenSubKey("SoftWare", true);
+            using RegistryKey created = software.CreateSubKey(@"NORRANO");
         }
         // Reopened with write access because the probe above is read-only. The value is stored as
         // the string "true" or "false", not a number.
         RegistryKey rkey = Registry.CurrentUser.OpenSubKey(@"SoftWare\NORRANO", true);
-        rkey.SetValue("DataCollect", tem);
+        rkey.SetValue("DataCollect", answer);
         rkey.Close();
     }
 
@@ -96,22 +96,22 @@ public partial class MainWindow
     /// </summary>
     private void checkFunction()
     {
-        Style s1 = FindResource("btn_1") as Style;
-        Style s2 = FindResource("btn_2") as Style;
+        Style unticked = FindResource("btn_1") as Style;
+        Style ticked = FindResource("btn_2") as Style;
         
         if (check == false)
         {
             check = true;
             btn_y.Visibility = Visibility.Visible;
             btn_n.Visibility = Visibility.Visible;
-            btn_check.Style = s2;
+            btn_check.Style = ticked;
         }
         else if (check == true)
         {
             check = false;
             btn_y.Visibility = Visibility.Hidden;
             btn_n.Visibility = Visibility.Hidden;
-            btn_check.Style = s1;
+            btn_check.Style = unticked;
         }
     }
 
