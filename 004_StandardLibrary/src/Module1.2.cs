@@ -69,17 +69,17 @@ internal partial class Module1
 		return GetDialogExRuntimeClass();
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMessageMap(CUltraBoost* dialog)
+	internal unsafe static AFX_MSGMAP* GetUltraBoostMessageMap(CUltraBoost* dialog)
 	{
-		return dop();
+		return GetUltraBoostThisMessageMap();
 	}
 
-	internal unsafe static CStandardDialog* GetNullDialog(CUltraBoost* dialog)
+	internal unsafe static CStandardDialog* GetUltraBoostBaseDialog(CUltraBoost* dialog)
 	{
 		return null;
 	}
 
-	internal unsafe static int RouteWindowMessage(CUltraBoost* dialog, uint message, ulong wParam, long lParam, long* result)
+	internal unsafe static int OnUltraBoostMessage(CUltraBoost* dialog, uint message, ulong wParam, long lParam, long* result)
 	{
 		return CallWndOnWndMsg((CWnd*)dialog, message, wParam, lParam, result);
 	}
@@ -128,12 +128,12 @@ internal partial class Module1
 	internal unsafe static void RegisterFirstExitHandler()
 	{
 		// Exit handlers run in reverse order of registration, so this one runs after the second.
-		_atexit_m(dqc);
+		_atexit_m(ForgetMutexAtExit);
 	}
 
 	internal unsafe static void RegisterSecondExitHandler()
 	{
-		_atexit_m(dqe);
+		_atexit_m(ReleaseAudioAtExit);
 	}
 
 	internal unsafe static CRuntimeClass* GetDialogRuntimeClass()
@@ -143,7 +143,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetStandardDialogMessageMap(CStandardDialog* dialog)
 	{
-		return dqk();
+		return GetStandardDialogThisMessageMap();
 	}
 
 	internal unsafe static void OnStandardDialogReset(CStandardDialog* dialog)
@@ -161,7 +161,7 @@ internal partial class Module1
 
 	internal unsafe static void OnStandardDialogUpdate(CStandardDialog* dialog)
 	{
-		dzi((CWnd*)dialog);
+		CallWndUpdateWindow((CWnd*)dialog);
 	}
 
 	internal unsafe static void* ReleaseFont(Font* font, uint flags)
@@ -178,19 +178,19 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetTranslucentButtonMessageMap(CTranslucentButton* button)
 	{
-		return dra();
+		return GetTranslucentButtonThisMessageMap();
 	}
 
 	internal unsafe static void ResetTranslucentButton(CTranslucentButton* button)
 	{
-		dyq((CWnd*)button);
+		CallWndTeardown((CWnd*)button);
 	}
 
 	internal unsafe static int HandleTranslucentButtonHitTest(CTranslucentButton* button, CWnd* window, uint hitTest, uint message)
 	{
 		// The hand cursor appears only over the client area and only when the window check is
 		// nonzero.
-		if (hitTest == 1 && eey(window) != 0)
+		if (hitTest == 1 && CallWndIsWindowEnabled(window) != 0)
 		{
 			AfxGetModuleState();
 			// 32649 is the system hand cursor.
@@ -233,7 +233,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetTranslucentDialogMessageMap(CTranslucentDialog* dialog)
 	{
-		return dtb();
+		return GetTranslucentDialogThisMessageMap();
 	}
 
 	internal unsafe static int EraseTranslucentBackground(CTranslucentDialog* dialog, CDC* dc)
@@ -304,22 +304,22 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetTranslucentLabelMessageMap(CTranslucentLabel* label)
 	{
-		return duo();
+		return GetTranslucentLabelThisMessageMap();
 	}
 
 	internal unsafe static void ResetTranslucentLabel(CTranslucentLabel* label)
 	{
-		dyq((CWnd*)label);
+		CallWndTeardown((CWnd*)label);
 	}
 
 	internal unsafe static CRuntimeClass* GetLabelRuntimeClass()
 	{
-		return efg();
+		return GetStaticRuntimeClass();
 	}
 
 	internal unsafe static AFX_MSGMAP* GetTranslucentWndMessageMap(CTranslucentWnd* window)
 	{
-		return dvn();
+		return GetTranslucentWndThisMessageMap();
 	}
 
 	internal unsafe static void UnloadLibrary(CElanSmartPad1* pad)

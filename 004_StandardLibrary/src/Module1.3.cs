@@ -164,37 +164,37 @@ internal partial class Module1
 	}
 
 	// CUltraBoost's message map.
-	internal unsafe static AFX_MSGMAP* dop()
+	internal unsafe static AFX_MSGMAP* GetUltraBoostThisMessageMap()
 	{
 		return messageMaps + 25;
 	}
 
 	// CStandardDialog's message map.
-	internal unsafe static AFX_MSGMAP* dqk()
+	internal unsafe static AFX_MSGMAP* GetStandardDialogThisMessageMap()
 	{
 		return messageMaps + 26;
 	}
 
 	// CTranslucentButton's message map.
-	internal unsafe static AFX_MSGMAP* dra()
+	internal unsafe static AFX_MSGMAP* GetTranslucentButtonThisMessageMap()
 	{
 		return messageMaps + 27;
 	}
 
 	// CTranslucentDialog's message map.
-	internal unsafe static AFX_MSGMAP* dtb()
+	internal unsafe static AFX_MSGMAP* GetTranslucentDialogThisMessageMap()
 	{
 		return messageMaps + 28;
 	}
 
 	// CTranslucentLabel's message map.
-	internal unsafe static AFX_MSGMAP* duo()
+	internal unsafe static AFX_MSGMAP* GetTranslucentLabelThisMessageMap()
 	{
 		return messageMaps + 29;
 	}
 
 	// CTranslucentWnd's message map.
-	internal unsafe static AFX_MSGMAP* dvn()
+	internal unsafe static AFX_MSGMAP* GetTranslucentWndThisMessageMap()
 	{
 		return messageMaps + 30;
 	}
@@ -202,22 +202,22 @@ internal partial class Module1
 	internal unsafe static void HandleKBLightNotification(CKBLight* dialog)
 	{
 		// The keyboard light changed: the dialog repaints to show it.
-		dzi((CWnd*)dialog);
+		CallWndUpdateWindow((CWnd*)dialog);
 	}
 
 	internal unsafe static void HandleMonitorDlgNotification(CMonitorDlg* dialog)
 	{
 		// The monitored values changed: the dialog repaints to show them.
-		dzi((CWnd*)dialog);
+		CallWndUpdateWindow((CWnd*)dialog);
 	}
 
-	internal unsafe static void dqc()
+	internal unsafe static void ForgetMutexAtExit()
 	{
 		// Runs last at exit: the mutex handle, closed by ExitInstanceAndCloseMutex, is forgotten.
 		g_hMutex = null;
 	}
 
-	internal unsafe static void dqe()
+	internal unsafe static void ReleaseAudioAtExit()
 	{
 		// Runs first at exit: the audio endpoint set up for the notify window is taken down.
 		DeInitAudioVolume();

@@ -346,10 +346,9 @@ internal partial class Module1
 
 	internal unsafe static sbyte* ConvertWideToUtf8(char* s)
 	{
-		sbyte* result;
-		int num = WideCharToMultiByte(65001u, 0u, s, -1, null, 0, null, null);
-		result = (sbyte*)malloc((ulong)num);
-		WideCharToMultiByte(65001u, 0u, s, -1, result, num, null, null);
+		int size = WideCharToMultiByte(65001u, 0u, s, -1, null, 0, null, null);
+		sbyte* result = (sbyte*)malloc((ulong)size);
+		WideCharToMultiByte(65001u, 0u, s, -1, result, size, null, null);
 		return result;
 	}
 
@@ -774,7 +773,7 @@ internal partial class Module1
 	internal static void ConfigureCyHidDevice()
 	{
 		int productId = 2819;
-		USBDeviceList deviceList = new USBDeviceList((byte)4);
+		USBDeviceList deviceList = new USBDeviceList(4);
 		bool found = false;
 		for (ushort index = 0; index < deviceList.Count; index++)
 		{
@@ -800,7 +799,7 @@ internal partial class Module1
 		}
 		if (deviceList != null)
 		{
-			((IDisposable)deviceList).Dispose();
+			deviceList.Dispose();
 		}
 	}
 

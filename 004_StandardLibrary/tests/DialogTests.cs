@@ -78,7 +78,7 @@ public unsafe class DialogTests
 		(nint)Module1.GetScreenRotMessageMap(null), (nint)Module1.GetSmartChargeMessageMap(null), (nint)Module1.GetSmartColorMessageMap(null),
 		(nint)Module1.GetSmartFanMessageMap(null), (nint)Module1.GetSmartTurboMessageMap(null), (nint)Module1.GetStdBriMessageMap(null),
 		(nint)Module1.GetStdSmartColorMessageMap(null), (nint)Module1.GetStdVolMessageMap(null), (nint)Module1.GetTouchScreenMessageMap(null),
-		(nint)Module1.GetTransMessageMap(null), (nint)Module1.GetMessageMap(null), (nint)Module1.GetStandardDialogMessageMap(null),
+		(nint)Module1.GetTransMessageMap(null), (nint)Module1.GetUltraBoostMessageMap(null), (nint)Module1.GetStandardDialogMessageMap(null),
 		(nint)Module1.GetTranslucentButtonMessageMap(null), (nint)Module1.GetTranslucentDialogMessageMap(null),
 		(nint)Module1.GetTranslucentLabelMessageMap(null), (nint)Module1.GetTranslucentWndMessageMap(null),
 	};

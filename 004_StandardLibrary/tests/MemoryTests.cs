@@ -98,7 +98,7 @@ public unsafe class MemoryTests
 		CRuntimeStub.ExitFunctions.Clear();
 		Module1.RegisterFirstExitHandler();
 		Module1.RegisterSecondExitHandler();
-		Assert.Equal(new Action[] { Module1.dqc, Module1.dqe }, CRuntimeStub.ExitFunctions);
+		Assert.Equal(new Action[] { Module1.ForgetMutexAtExit, Module1.ReleaseAudioAtExit }, CRuntimeStub.ExitFunctions);
 		Module1.g_hMutex = (void*)0x44;
 		Module1.g_pNotifyWnd = (HWND__*)0x10;
 		Module1.ReinitAudioVolume();

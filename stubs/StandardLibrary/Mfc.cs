@@ -46,7 +46,7 @@ internal partial class Module1
 	/// <summary>
 	/// The runtime class of CStatic, the base of the label.
 	/// </summary>
-	internal unsafe static CRuntimeClass* efg()
+	internal unsafe static CRuntimeClass* GetStaticRuntimeClass()
 	{
 		return MfcStub.Static;
 	}
@@ -126,7 +126,7 @@ internal partial class Module1
 	/// <summary>
 	/// CWnd::UpdateWindow: the window repaints now.
 	/// </summary>
-	internal unsafe static void dzi(CWnd* window)
+	internal unsafe static void CallWndUpdateWindow(CWnd* window)
 	{
 		MfcStub.Calls.Add(("UpdateWindow", (nint)window, 0UL));
 	}
@@ -134,7 +134,7 @@ internal partial class Module1
 	/// <summary>
 	/// The CWnd base teardown of a control.
 	/// </summary>
-	internal unsafe static void dyq(CWnd* window)
+	internal unsafe static void CallWndTeardown(CWnd* window)
 	{
 		MfcStub.Calls.Add(("Teardown", (nint)window, 0UL));
 	}
@@ -142,7 +142,7 @@ internal partial class Module1
 	/// <summary>
 	/// CWnd::IsWindowEnabled: nonzero for the windows a caller has enabled.
 	/// </summary>
-	internal unsafe static int eey(CWnd* window)
+	internal unsafe static int CallWndIsWindowEnabled(CWnd* window)
 	{
 		return MfcStub.Enabled.Contains((nint)window) ? 1 : 0;
 	}
