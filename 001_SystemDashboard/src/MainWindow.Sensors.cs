@@ -31,9 +31,9 @@ namespace SystemDashboard
         /// </summary>
         private void go_1024_768()
         {
-            Storyboard slide_settings = (Storyboard)FindResource("slideSettings_175") as Storyboard;
+            Storyboard slide_settings = FindResource("slideSettings_175") as Storyboard;
             slide_settings.Begin();
-            Storyboard slideSettings1_175 = (Storyboard)FindResource("slideSettings1_175") as Storyboard;
+            Storyboard slideSettings1_175 = FindResource("slideSettings1_175") as Storyboard;
             slideSettings1_175.Begin();
             is150dpi = true;
             is1024 = true;
@@ -50,7 +50,7 @@ namespace SystemDashboard
             slide_left3.Margin = new Thickness(-10, 80, 0, 0);
             // The right panel sits at a left offset of 775 - 490 = 285, so it mirrors slide_left3
             // across the narrower layout.
-            slide_right3.Margin = new Thickness((double)(775 - 490), 80, 0, 0);
+            slide_right3.Margin = new Thickness(775 - 490, 80, 0, 0);
             titlebar.Height = 62;
             titlebar.Margin = new Thickness(-8, 20, -8, 0);
             realBackground.Height = 400;
@@ -60,10 +60,10 @@ namespace SystemDashboard
             slide_down.Margin = new Thickness(210, 50, 0, 0);
             // The top margin of 155 - 425 = -270 pulls the CPU gauge up over the background. The
             // left offset of 155 roughly centres the 192-wide gauge.
-            slide_cpu.Margin = new Thickness(155, (double)(155 - 425), 0, 0);
+            slide_cpu.Margin = new Thickness(155, 155 - 425, 0, 0);
             imgPoint2.Height = 146;
             imgPoint2.Width = 20;
-            gridCpu.Margin = new Thickness(7, (double)(80 - 155), 0, 0);
+            gridCpu.Margin = new Thickness(7, 80 - 155, 0, 0);
             txtCpuLoad.Margin = new Thickness(2, 10, 0, 0);
             txtcpuloading.FontSize = 16;
             slide_bk11.Height = 370;
@@ -72,31 +72,31 @@ namespace SystemDashboard
             slide_left.Margin = new Thickness(100, 0, 0, 0);
             slide_right.Margin = new Thickness(190, 0, 0, 0);
             //风扇和PowerScheme
-            gridfanSpeed.Margin = new Thickness(5, (double)(395 - 157), 0, 0);
-            gridtxtPowerScheme.Margin = new Thickness((double)(25 - 250), (double)(312 - 187), 0, 0);
+            gridfanSpeed.Margin = new Thickness(5, 395 - 157, 0, 0);
+            gridtxtPowerScheme.Margin = new Thickness(25 - 250, 312 - 187, 0, 0);
             txtPowerScheme.FontSize = 10;
-            gridtxtBatteryTime.Margin = new Thickness((double)(160 + 250), (double)(297 - 182), 0, 0);
+            gridtxtBatteryTime.Margin = new Thickness(160 + 250, 297 - 182, 0, 0);
             txtBatteryTime.FontSize = 10;
             //LAN
-            gridtxtlan.Margin = new Thickness(265, (double)(377 - 167), 0, 0);
+            gridtxtlan.Margin = new Thickness(265, 377 - 167, 0, 0);
             txtlan.FontSize = 10;
             //wireless
-            gridtxtwireless.Margin = new Thickness((double)(270 + 10), (double)(447 - 167), 0, 0);
+            gridtxtwireless.Margin = new Thickness(270 + 10, 447 - 167, 0, 0);
             txtwireless.FontSize = 10;
             //CPU温度
-            gridtxtcpuTemperature.Margin = new Thickness((double)(35 - 234), (double)(428 - 167), 0, 0);
+            gridtxtcpuTemperature.Margin = new Thickness(35 - 234, 428 - 167, 0, 0);
             txtcpuTemperature.FontSize = 12;
             //GPU温度
-            gridtxtgpuTemperature.Margin = new Thickness((double)(-73 - 235), (double)(428 - 167), 0, 0);
+            gridtxtgpuTemperature.Margin = new Thickness(-73 - 235, 428 - 167, 0, 0);
             txtgpuTemperature.FontSize = 12;
             //GPU占用
-            gridtxtGpuLoading.Margin = new Thickness((double)(197 - 435), (double)(166 - 156), 0, 0);
+            gridtxtGpuLoading.Margin = new Thickness(197 - 435, 166 - 156, 0, 0);
             //内存占用
-            gridtxtMemoryloading.Margin = new Thickness((double)(752 - 500), (double)(166 - 157), 0, 0);
+            gridtxtMemoryloading.Margin = new Thickness(752 - 500, 166 - 157, 0, 0);
             //硬盘t占用
-            gridtxtdiskloading.Margin = new Thickness((double)(60 - 508), (double)(180 - 410), 0, 0);
+            gridtxtdiskloading.Margin = new Thickness(60 - 508, 180 - 410, 0, 0);
             //电池占用
-            gridtxtbatteryloading.Margin = new Thickness((double)(804 - 358), (double)(175 - 410), 0, 0);
+            gridtxtbatteryloading.Margin = new Thickness(804 - 358, 175 - 410, 0, 0);
             txtbatteryloading.FontSize = 12;
             txtMemoryloading.FontSize = 12;
             txtGpuLoading.FontSize = 12;
@@ -137,34 +137,34 @@ namespace SystemDashboard
             B10.Width = 40;
             // M1 to M10 follow an arc. Each top is 54 minus a growing value, so M1 is at -54 and
             // M8 is at -210, and the left offsets curve back out again.
-            M1.Margin = new Thickness(1024 - 684, (double)(54 - 108), 0, 0);
+            M1.Margin = new Thickness(1024 - 684, 54 - 108, 0, 0);
             M1.Height = 18;
             M1.Width = 18;
-            M2.Margin = new Thickness(1024 - 668, (double)(54 - 134), 0, 0);
+            M2.Margin = new Thickness(1024 - 668, 54 - 134, 0, 0);
             M2.Height = 18;
             M2.Width = 18;
-            M3.Margin = new Thickness(1024 - 660, (double)(54 - 163), 0, 0);
+            M3.Margin = new Thickness(1024 - 660, 54 - 163, 0, 0);
             M3.Height = 18;
             M3.Width = 18;
-            M4.Margin = new Thickness(1024 - 664, (double)(54 - 192), 0, 0);
+            M4.Margin = new Thickness(1024 - 664, 54 - 192, 0, 0);
             M4.Height = 18;
             M4.Width = 18;
-            M5.Margin = new Thickness(1024 - 672, (double)(54 - 218), 0, 0);
+            M5.Margin = new Thickness(1024 - 672, 54 - 218, 0, 0);
             M5.Height = 18;
             M5.Width = 18;
-            M6.Margin = new Thickness(1024 - 694, (double)(54 - 240), 0, 0);
+            M6.Margin = new Thickness(1024 - 694, 54 - 240, 0, 0);
             M6.Height = 18;
             M6.Width = 18;
-            M7.Margin = new Thickness(1024 - 716, (double)(54 - 257), 0, 0);
+            M7.Margin = new Thickness(1024 - 716, 54 - 257, 0, 0);
             M7.Height = 18;
             M7.Width = 18;
-            M8.Margin = new Thickness(1024 - 745, (double)(54 - 264), 0, 0);
+            M8.Margin = new Thickness(1024 - 745, 54 - 264, 0, 0);
             M8.Height = 18;
             M8.Width = 18;
-            M9.Margin = new Thickness(1024 - 773, (double)(54 - 261), 0, 0);
+            M9.Margin = new Thickness(1024 - 773, 54 - 261, 0, 0);
             M9.Height = 18;
             M9.Width = 18;
-            M10.Margin = new Thickness(1024 - 802, (double)(54 - 252), 0, 0);
+            M10.Margin = new Thickness(1024 - 802, 54 - 252, 0, 0);
             M10.Height = 18;
             M10.Width = 18;
             // The left offsets here come out negative, for example 1024 - 1464 = -440, which
@@ -241,12 +241,12 @@ namespace SystemDashboard
             G10.Margin = new Thickness(24 - 231, 19 - 227, 0, 0);
             G10.Width = 18;
             G10.Height = 18;
-            bottombar.Margin = new Thickness(-5, (double)(140 - 250), -5, 40);
+            bottombar.Margin = new Thickness(-5, 140 - 250, -5, 40);
             bottombar.Height = 40;
             btnClose.Margin = new Thickness(580, 130 - 570, 0, 0);
             btnWidge.Margin = new Thickness(470, 130 - 570, 0, 0);
-            btnGoBack.Margin = new Thickness(-575, (double)(175 - 500), 0, 0);
-            txtVer.Margin = new Thickness(570, (double)(890 - 425), 0, 0);
+            btnGoBack.Margin = new Thickness(-575, 175 - 500, 0, 0);
+            txtVer.Margin = new Thickness(570, 890 - 425, 0, 0);
         }
 
         /// <summary>
@@ -256,10 +256,10 @@ namespace SystemDashboard
         /// </summary>
         private static void GetDelegate<T>(uint id, out T newDelegate) where T : class
         {
-            IntPtr intPtr = MainWindow.nvapi_QueryInterface(id);
-            if (intPtr != IntPtr.Zero)
+            IntPtr pointer = MainWindow.nvapi_QueryInterface(id);
+            if (pointer != IntPtr.Zero)
             {
-                newDelegate = (Marshal.GetDelegateForFunctionPointer(intPtr, typeof(T)) as T);
+                newDelegate = (Marshal.GetDelegateForFunctionPointer(pointer, typeof(T)) as T);
                 return;
             }
             newDelegate = default(T);
@@ -310,19 +310,12 @@ namespace SystemDashboard
             {
                 return;
             }
-            int num = 0;
-            // This array is zero-filled but never used afterward. The GPU handles are written into
-            // this.handles instead.
-            uint[] array = new uint[34];
-            for (int i = 0; i < 34; i++)
-            {
-                array[i] = 0u;
-            }
+            int gpuCount = 0;
             // GPU_totals and nvapi64dllOK are set only when enumeration succeeds. get_GpuLoading
             // relies on that flag to avoid calling delegates that may be null.
-            if (MainWindow.NvAPI_EnumPhysicalGPUs(this.handles, out num) == MainWindow.NvStatus.OK)
+            if (MainWindow.NvAPI_EnumPhysicalGPUs(this.handles, out gpuCount) == MainWindow.NvStatus.OK)
             {
-                this.GPU_totals = num;
+                this.GPU_totals = gpuCount;
                 this.nvapi64dllOK = true;
             }
         }
@@ -340,8 +333,7 @@ namespace SystemDashboard
                 this.txtGpuLoading.Text = "???";
                 return;
             }
-            MainWindow.NvUsages nvUsages;
-            nvUsages = default(MainWindow.NvUsages);
+            MainWindow.NvUsages nvUsages = default(MainWindow.NvUsages);
             // NVAPI checks the struct's Version field, and the Usage buffer has to be allocated
             // before the call fills it.
             nvUsages.Version = this.GPU_USAGES_VER;
@@ -371,13 +363,13 @@ namespace SystemDashboard
         /// </summary>
         private void set_GpuPoint1(int step)
         {
-            int num = step / 10;
-            int num2 = step % 10;
-            if (num2 == 0)
+            int tens = step / 10;
+            int ones = step % 10;
+            if (ones == 0)
             {
-                num--;
+                tens--;
             }
-            switch (num)
+            switch (tens)
             {
                 case -1:
                     this.G1.Visibility = Visibility.Hidden;
@@ -405,7 +397,7 @@ namespace SystemDashboard
                     break;
                 // This nested switch covers the bands from 1 through 10.
                 default:
-                    switch (num)
+                    switch (tens)
                     {
                         case 1:
                             this.G1.Visibility = Visibility.Visible;
@@ -535,34 +527,34 @@ namespace SystemDashboard
                 this.computer.Accept(this.updateVisitor);
                 GPULOADDATA.CPUTEMPERATURE = this.computer.HJ_Get_Hardware_CpuTemperature();
                 this.txtcpuTemperature.Text = GPULOADDATA.CPUTEMPERATURE + "℃";
-                string str2 = this.computer.HJ_Get_HardwareNames();
-                string str3 = str2;
+                string sensorTemperature = this.computer.HJ_Get_HardwareNames();
+                string gpuTemperature = sensorTemperature;
                 // A reading of "0" is shown as "idle". A very short string, where the value plus
                 // its unit is fewer than 3 characters, falls back to the WMI reading. Anything
                 // else is shown as it stands.
-                if (str3 == "0")
+                if (gpuTemperature == "0")
                 {
                     this.txtgpuTemperature.Text = "idle";
                     GPULOADDATA.GPUTEMPERATURE = "idle";
                 }
-                else if ((str2 + "℃").Length < 3)
+                else if ((sensorTemperature + "℃").Length < 3)
                 {
-                    str3 = getGpu1Temperature().ToString();
-                    if (str3 == "0")
+                    gpuTemperature = getGpu1Temperature().ToString();
+                    if (gpuTemperature == "0")
                     {
                         this.txtgpuTemperature.Text = "idle";
                         GPULOADDATA.GPUTEMPERATURE = "idle";
                     }
                     else
                     {
-                        this.txtgpuTemperature.Text = str3 + "℃";
-                        GPULOADDATA.GPUTEMPERATURE = str3;
+                        this.txtgpuTemperature.Text = gpuTemperature + "℃";
+                        GPULOADDATA.GPUTEMPERATURE = gpuTemperature;
                     }
                 }
                 else
                 {
-                    this.txtgpuTemperature.Text = str2 + "℃";
-                    GPULOADDATA.GPUTEMPERATURE = str2;
+                    this.txtgpuTemperature.Text = sensorTemperature + "℃";
+                    GPULOADDATA.GPUTEMPERATURE = sensorTemperature;
                 }
                 GPULOADDATA.CPULOAD = this.computer.HJ_Get_Hardware_CpuLoad();
                 // The load is stored in GPULOADDATA first, and only then are the text and the
@@ -589,19 +581,19 @@ namespace SystemDashboard
                 connectionOptions.Impersonation = ImpersonationLevel.Impersonate;
                 ManagementScope scope = new ManagementScope("root\\WMI", connectionOptions);
                 ManagementPath path = new ManagementPath("GB_WMIACPI_Get");
-                using ManagementClass targetClassName = new ManagementClass(scope, path, null);
-                ManagementBaseObject methodParameters = targetClassName.GetMethodParameters("getGpuTemp1");
-                int num = 0;
-                using ManagementObjectCollection instances = targetClassName.GetInstances();
+                using ManagementClass acpiClass = new ManagementClass(scope, path, null);
+                ManagementBaseObject methodParameters = acpiClass.GetMethodParameters("getGpuTemp1");
+                int temperature = 0;
+                using ManagementObjectCollection instances = acpiClass.GetInstances();
                 foreach (ManagementObject managementObject in instances)
                 {
                     // The Data out-parameter comes back boxed as a ushort, so it has to be unboxed
                     // to ushort before being widened to int. Casting it straight to int would
                     // throw.
-                    num = (int)((ushort)managementObject.InvokeMethod("getGpuTemp1", methodParameters, null)["Data"]);
+                    temperature = (int)((ushort)managementObject.InvokeMethod("getGpuTemp1", methodParameters, null)["Data"]);
                     break;
                 }
-                return num;
+                return temperature;
             }
             catch (Exception)
             {
@@ -630,25 +622,25 @@ namespace SystemDashboard
         private void widge_click(object sender, RoutedEventArgs e)
         {
             showWidgeBar = true;
-            string str = this.txtfanSpeed.Text;
-            string str2 = this.txtcpuTemperature.Text;
-            string str3 = this.txtgpuTemperature.Text;
-            string str4 = this.txtbatteryloading.Text;
-            string str5 = this.txtcpuloading.Text;
-            string str6 = this.txtGpuLoading.Text;
-            string str7 = this.txtMemoryloading.Text;
-            string str8 = GPULOADDATA.MEMORYLOAD;
-            string str9 = this.txtdiskloading.Text;
-            string str10 = this.txtlan.Text;
-            string str11 = this.txtwireless.Text;
-            string str12 = this.txtPowerScheme.Text;
-            string str13 = this.txtBatteryTime.Text;
-            string str14 = this.txtbatteryloading.Text;
+            string fanSpeed = this.txtfanSpeed.Text;
+            string cpuTemperature = this.txtcpuTemperature.Text;
+            string gpuTemperature = this.txtgpuTemperature.Text;
+            string battery = this.txtbatteryloading.Text;
+            string cpuLoad = this.txtcpuloading.Text;
+            string gpuLoad = this.txtGpuLoading.Text;
+            string memory = this.txtMemoryloading.Text;
+            string memoryLoad = GPULOADDATA.MEMORYLOAD;
+            string disk = this.txtdiskloading.Text;
+            string lan = this.txtlan.Text;
+            string wireless = this.txtwireless.Text;
+            string powerPlan = this.txtPowerScheme.Text;
+            string batteryTime = this.txtBatteryTime.Text;
+            string batteryLevel = this.txtbatteryloading.Text;
             bool isSign = false;
             Hide();
             Thread thread = new Thread(delegate ()
             {
-                WidgeBarForm = new WidgeBar(str, str2, str3, str4, str5, str6, str7, str8, str9, str10, str11, str12, str13, str14, isSign);
+                WidgeBarForm = new WidgeBar(fanSpeed, cpuTemperature, gpuTemperature, battery, cpuLoad, gpuLoad, memory, memoryLoad, disk, lan, wireless, powerPlan, batteryTime, batteryLevel, isSign);
                 WidgeBarForm.Show();
                 // The Closed handler runs on the widget's thread, so it marshals back to this
                 // window's dispatcher. There it either restores the window or closes the app,
@@ -700,22 +692,22 @@ namespace SystemDashboard
             // is1024 has to be tested first.
             if(this.is1024)
             {
-                Storyboard sb = (Storyboard)this.FindResource("slideSettingsCpu_1024") as Storyboard;
+                Storyboard sb = this.FindResource("slideSettingsCpu_1024") as Storyboard;
                 sb.Begin();
             }
             else if (is150dpi)
             {
-                Storyboard sb = (Storyboard)FindResource("slideSettingsCpu_150") as Storyboard;
+                Storyboard sb = FindResource("slideSettingsCpu_150") as Storyboard;
                 sb.Begin();
             }
             else if (this.isAero14)
             {
-                Storyboard sb = (Storyboard)FindResource("slideSettingsCpuaero") as Storyboard;
+                Storyboard sb = FindResource("slideSettingsCpuaero") as Storyboard;
                 sb.Begin();
             }
             else
             {
-                Storyboard sb = (Storyboard)FindResource("slideSettingsCpu") as Storyboard;
+                Storyboard sb = FindResource("slideSettingsCpu") as Storyboard;
                 sb.Begin();
             }
             this.leftTimer.Enabled = true;
@@ -731,62 +723,62 @@ namespace SystemDashboard
                 if (this.isAero14)
                 {
                     this.slide_left.Visibility = Visibility.Visible;
-                    Storyboard sb = (Storyboard)this.FindResource("slideLeft_175") as Storyboard;
+                    Storyboard sb = this.FindResource("slideLeft_175") as Storyboard;
                     sb.Begin();
                     this.slide_right.Visibility = Visibility.Visible;
-                    Storyboard sb2 = (Storyboard)this.FindResource("slideRight_175") as Storyboard;
+                    Storyboard sb2 = this.FindResource("slideRight_175") as Storyboard;
                     sb2.Begin();
                     this.slide_down.Visibility = Visibility.Visible;                    
-                    Storyboard sb3 = (Storyboard)this.FindResource("slideDown_175aero") as Storyboard;
+                    Storyboard sb3 = this.FindResource("slideDown_175aero") as Storyboard;
                     sb3.Begin();
                 }
                 else
                 {
                     this.slide_left.Visibility = Visibility.Visible;
-                    Storyboard sb = (Storyboard)this.FindResource("slideLeft_175") as Storyboard;
+                    Storyboard sb = this.FindResource("slideLeft_175") as Storyboard;
                     sb.Begin();
                     this.slide_right.Visibility = Visibility.Visible;
-                    Storyboard sb2 = (Storyboard)this.FindResource("slideRight_175") as Storyboard;
+                    Storyboard sb2 = this.FindResource("slideRight_175") as Storyboard;
                     sb2.Begin();
                     this.slide_down.Visibility = Visibility.Visible; 
-                    Storyboard sb3 = (Storyboard)this.FindResource("slideDown_175") as Storyboard;
+                    Storyboard sb3 = this.FindResource("slideDown_175") as Storyboard;
                     sb3.Begin();
                 }
             }
             else if(this.is1024)
             {
                 this.slide_left.Visibility = Visibility.Visible;
-                Storyboard sb = (Storyboard)this.FindResource("slideLeft_175") as Storyboard;
+                Storyboard sb = this.FindResource("slideLeft_175") as Storyboard;
                 sb.Begin();
                 this.slide_right.Visibility = Visibility.Visible;
-                Storyboard sb2 = (Storyboard)this.FindResource("slideRight_175") as Storyboard;
+                Storyboard sb2 = this.FindResource("slideRight_175") as Storyboard;
                 sb2.Begin();
                 this.slide_down.Visibility = Visibility.Visible;
-                Storyboard sb3 = (Storyboard)this.FindResource("slideDown_175") as Storyboard;
+                Storyboard sb3 = this.FindResource("slideDown_175") as Storyboard;
                 sb3.Begin();
             }
             else if (is150dpi)
             {
                 this.slide_left.Visibility = Visibility.Visible;
-                Storyboard sb = (Storyboard)this.FindResource("slideLeft_150") as Storyboard;
+                Storyboard sb = this.FindResource("slideLeft_150") as Storyboard;
                 sb.Begin();
                 this.slide_right.Visibility = Visibility.Visible;
-                Storyboard sb2 = (Storyboard)this.FindResource("slideRight_150") as Storyboard;
+                Storyboard sb2 = this.FindResource("slideRight_150") as Storyboard;
                 sb2.Begin();
                 this.slide_down.Visibility = Visibility.Visible;
-                Storyboard sb3 = (Storyboard)this.FindResource("slideDown_150") as Storyboard;
+                Storyboard sb3 = this.FindResource("slideDown_150") as Storyboard;
                 sb3.Begin();
             }
             else
             {
                 this.slide_left.Visibility = Visibility.Visible;
-                Storyboard sb = (Storyboard)this.FindResource("slideLeft") as Storyboard;
+                Storyboard sb = this.FindResource("slideLeft") as Storyboard;
                 sb.Begin();
                 this.slide_right.Visibility = Visibility.Visible;
-                Storyboard sb2 = (Storyboard)this.FindResource("slideRight") as Storyboard;
+                Storyboard sb2 = this.FindResource("slideRight") as Storyboard;
                 sb2.Begin();
                 this.slide_down.Visibility = Visibility.Visible;
-                Storyboard sb3 = (Storyboard)FindResource("slideDown") as Storyboard;
+                Storyboard sb3 = FindResource("slideDown") as Storyboard;
                 sb3.Begin();
             }
             this.overAllTimer.Enabled = true;
