@@ -144,15 +144,15 @@ namespace SystemDashboard
             // The division is done in decimal so the ratio keeps its fraction. For example, 4096
             // MiB free out of 16384 MiB gives 25 percent free and 75 percent used. If the total
             // came back as 0, this line would throw DivideByZeroException.
-            var percentFree = ((decimal)physicalAvailableMemoryInMiB / (decimal)totalMemoryInMiB) * 100;
+            var percentFree = ((decimal)physicalAvailableMemoryInMiB / totalMemoryInMiB) * 100;
             var percentFull = 100 - percentFree;
             // The cast drops the fraction instead of rounding, so 74.9 percent becomes 74. The
             // same value feeds the label, the gauge and the widget, so all three stay in
             // agreement.
-            int temp = (int)percentFull;
-            txtMemoryloading.Text = temp.ToString() + "%";
-            set_MemoryPoint(temp);
-            GPULOADDATA.MEMORYLOAD = temp.ToString() + "%";
+            int step = (int)percentFull;
+            txtMemoryloading.Text = step.ToString() + "%";
+            set_MemoryPoint(step);
+            GPULOADDATA.MEMORYLOAD = step.ToString() + "%";
         }
 
         /// <summary>
@@ -161,14 +161,14 @@ namespace SystemDashboard
         /// </summary>
         private void set_MemoryPoint(int step)
         {
-            int marktenH = (int)step / 10;
-            int markOne = step % 10;
+            int tens = step / 10;
+            int ones = step % 10;
             // Exact multiples of ten are moved down one block, so 10 lights one segment rather
             // than two, and 100 lands in case 9. A step of 0 becomes -1, which matches no case
             // here, so the segments keep their previous state.
-            if (markOne == 0)
-            { marktenH = marktenH - 1; }
-            switch (marktenH)
+            if (ones == 0)
+            { tens = tens - 1; }
+            switch (tens)
             {
                 case 0:
                     {
@@ -353,9 +353,9 @@ namespace SystemDashboard
             {
                 using ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from Win32_Battery");
                 using ManagementObjectCollection results = searcher.Get();
-                foreach (ManagementObject share in results)
+                foreach (ManagementObject battery in results)
                 {
-                    batteryName = share["Name"].ToString();
+                    batteryName = battery["Name"].ToString();
                     GPULOADDATA.BATTERYNAME = batteryName;
                 }
 
@@ -382,11 +382,11 @@ namespace SystemDashboard
                     string escapedName = (batteryName ?? string.Empty).Replace("\\", "\\\\").Replace("'", "\\'");
                     using ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from Win32_Battery where Name='" + escapedName + "'");
                     using ManagementObjectCollection results = searcher.Get();
-                    foreach (ManagementObject share in results)
+                    foreach (ManagementObject battery in results)
                     {
                         // The unboxing cast requires the property to come back as UInt16. A null
                         // or a different type throws, and the catch then returns an empty string.
-                        var batteryStat = (UInt16)share["BatteryStatus"];
+                        var batteryStat = (UInt16)battery["BatteryStatus"];
                         if (batteryStat == 6 || batteryStat == 7 || batteryStat == 8 || batteryStat == 10)
                         {
                             batteryStatus = "Charging";
@@ -437,28 +437,21 @@ namespace SystemDashboard
                 {
                     plug = "AC";
                 }
-                // watts is not used below.
-                int watts = rate / 1000;
                 int RemainCapacity = (int)cap.CurrentCapacity;
-                int FullCapacity = (int)cap.FullChargeCapacity;
-                int DesignedCapacity = (int)cap.DesignedMaxCapacity;
                 string sTime = "";
 
                 if (plug == "DC")
                 {
-                    double hour;
-                    double realMinute;
-                    int minute;
-                    // This value is minutes, not hours: remaining capacity times 60, divided by
-                    // the rate, using integer arithmetic. For example, 30000 * 60 / 15000 gives
-                    // 120 minutes, which is shown as "2h0m". If rate is 0 this cannot throw,
-                    // because rate was negative on the DC path.
-                    hour = (RemainCapacity * 60 / rate);
-                    realMinute = hour;
+                    double minutes;
+                    int hours;
+                    // Remaining capacity times 60, divided by the rate, using integer arithmetic.
+                    // For example, 30000 * 60 / 15000 gives 120 minutes, which is shown as "2h0m".
+                    // If rate is 0 this cannot throw, because rate was negative on the DC path.
+                    minutes = (RemainCapacity * 60 / rate);
                     // Whole hours are the minutes divided by 60. The remainder after taking those
                     // hours becomes the "m" part.
-                    minute = (int)(hour / 60);
-                    sTime = minute.ToString() + "h" + (realMinute - minute * 60).ToString() + "m";
+                    hours = (int)(minutes / 60);
+                    sTime = hours.ToString() + "h" + (minutes - hours * 60).ToString() + "m";
                 }
                 else
                 {
@@ -467,8 +460,7 @@ namespace SystemDashboard
 
                 // The percentage comes from WMI, separately from the capacity figures above, and
                 // is capped at 100 for display.
-                int batLoad;
-                batLoad = getBatteryLevel();
+                int batLoad = getBatteryLevel();
                 if (batLoad > 100)
                     batLoad = 100;
 
@@ -518,11 +510,11 @@ namespace SystemDashboard
         /// </summary>
         private void setBatteryPoint(int step)
         {
-            int marktenH = (int)step / 10;
-            int markOne = step % 10;
-            if (markOne == 0)
-            { marktenH = marktenH - 1; }
-            switch (marktenH)
+            int tens = step / 10;
+            int ones = step % 10;
+            if (ones == 0)
+            { tens = tens - 1; }
+            switch (tens)
             {
                 case -1:
                     {
