@@ -22,12 +22,11 @@ namespace SystemDashboard
         /// </summary>
         private void moveToXY()
         {
-                float dpiX, dpiY;
+                float dpiX;
                 // A Graphics built from a zero window handle reports the desktop's DPI, so the
                 // layout follows the system scaling setting rather than this window's own.
                 using System.Drawing.Graphics graphics = System.Drawing.Graphics.FromHwnd(IntPtr.Zero);
                 dpiX = graphics.DpiX;
-                dpiY = graphics.DpiY;
                 // The cast truncates, so realDpi holds the whole-number part of DpiX. Only the 192
                 // test uses realDpi; the later tests compare the float dpiX directly.
                 realDpi = (int)dpiX;

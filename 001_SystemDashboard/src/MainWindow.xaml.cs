@@ -196,7 +196,7 @@ namespace SystemDashboard
             using ManagementObjectCollection results = mos.Get();
             foreach (ManagementObject mo in results)
             {
-                double RamSpeed = 0;
+                double RamCapacity = 0;
 
 
 
@@ -209,11 +209,11 @@ namespace SystemDashboard
 
 
                 // Capacity in bytes to GiB with one decimal: 8589934592 gives 8GB.
-                RamSpeed = Convert.ToDouble(mo["Capacity"]);
-                RamSpeed /= 1048576.0;
-                RamSpeed = Math.Round(RamSpeed / 1024, 1);
+                RamCapacity = Convert.ToDouble(mo["Capacity"]);
+                RamCapacity /= 1048576.0;
+                RamCapacity = Math.Round(RamCapacity / 1024, 1);
 
-                ram.value = RamSpeed.ToString() + "GB";
+                ram.value = RamCapacity.ToString() + "GB";
                 ram_list.Add(ram);
 
             }
@@ -267,7 +267,7 @@ namespace SystemDashboard
             int PhysicalScreenHeight = GetDeviceCaps(desktop, 117)/*DESKTOPVERTRES*/;
             g.ReleaseHdc(desktop);
 
-            float ScreenScalingFactor = (float)PhysicalScreenHeight / (float)LogicalScreenHeight;
+            float ScreenScalingFactor = (float)PhysicalScreenHeight / LogicalScreenHeight;
 
             return ScreenScalingFactor; // 1.25 = 125%
         }
